@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class ZombieGenerator : MonoBehaviour
+{
+    public GameObject Zombie;
+    int timeToSpawn;
+    int timeModifierl;
+    int turn;
+    int turning;
+    // Start is called before the first frame update
+    void Start()
+    {
+        timeToSpawn = 100;
+        timeModifierl = 0;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (!GameObject.Find("GameController").GetComponent<GameController>().paused)
+        {
+            timeToSpawn = timeToSpawn - 1;
+            if (timeToSpawn <= 0)
+            {
+                turn = Random.Range(1, 3);
+                if (turn == 1)
+                {
+                    turning = 0;
+                }
+                else { turning = 180; }
+                timeToSpawn = 300 - timeModifierl;
+                Instantiate(Zombie, transform.position, Quaternion.Euler(0, turning, 0));
+                if (timeModifierl < 100)
+                {
+                    timeModifierl = timeModifierl + 2;
+                }
+            }
+        }
+    }
+}
