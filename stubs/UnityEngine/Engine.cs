@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace UnityEngine {
 	public enum KeyCode {
-		None, Space, Escape, Return, Tab, Backspace,
+		None, Space, Escape,
 		UpArrow, DownArrow, RightArrow, LeftArrow,
 		LeftShift, RightShift, LeftControl, RightControl, LeftAlt, RightAlt, LeftCommand, RightCommand,
 		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,

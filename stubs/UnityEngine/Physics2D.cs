@@ -5,13 +5,12 @@ using System.Collections.Generic;
 namespace UnityEngine {
 	public class Rigidbody2D : Component {
 		public Vector2 velocity;
-		public float mass = 1;
 		public float drag;
-		public float gravityScale = 1;
 
+		//a body's mass is 1
 		public void AddForce (Vector2 force) {
-			velocity.x += force.x / mass * Physics2D.step;
-			velocity.y += force.y / mass * Physics2D.step;
+			velocity.x += force.x * Physics2D.step;
+			velocity.y += force.y * Physics2D.step;
 		}
 	}
 
@@ -52,7 +51,7 @@ namespace UnityEngine {
 			foreach (var o in objects) {
 				var body = o.GetComponent<Rigidbody2D> ();
 				if (body != null && o.activeInHierarchy) {
-					body.velocity.y -= 9.81f * body.gravityScale * step;
+					body.velocity.y -= 9.81f * step;
 					body.velocity.x /= 1 + body.drag * step;
 					body.velocity.y /= 1 + body.drag * step;
 					Move (body, colliders, false);
