@@ -106,8 +106,7 @@ public static class Game {
 		Host.Prefab (gc.platform2);
 		Host.Prefab (gc.platform3);
 		Host.Prefab (gc.platform4);
-		gc.grave = Host.Prefab (Box (Sprite ("Grave", null, 0, 0), 1, 3.4f));
-		gc.grave.GetComponent<BoxCollider2D> ().isTrigger = true;
+		gc.grave = Host.Prefab (Box (Sprite ("Grave", null, 0, 0), 1, 3.4f, true));
 		var blood = Host.Prefab (Sprite ("Blood", null, 0, 0));
 		blood.AddComponent<DestroyParticles> ();
 		gc.Priest = Player<Priest> ("PlayerPriest", blood, "Christ", "Jew", "Muslim");
@@ -126,7 +125,7 @@ public static class Game {
 			Make ("ZombieGenerator", null, 11 * side, 10).AddComponent<ZombieGenerator> ().Zombie = zombie;
 			Box (Make ("Wall", null, 14 * side, 0), 1, 40).tag = "wall";
 		}
-		Box (Make ("DESTROYER OF WORLDS", null, 0, -12), 40, 1).GetComponent<BoxCollider2D> ().isTrigger = true;
+		Box (Make ("DESTROYER OF WORLDS", null, 0, -12), 40, 1, true);
 
 		var sound = Make ("SoundManager");
 		var source = sound.AddComponent<AudioSource> ();
@@ -148,7 +147,7 @@ public static class Game {
 		for (int i = 1; i <= 3; i++) {
 			var thrown = Host.Prefab (Body (Sprite (items[i - 1] + "Throw", null, 0, 0), 1));
 			thrown.AddComponent<CircleCollider2D> ().radius = 0.25f;
-			Box (thrown, 0.8f, 0.8f).GetComponent<BoxCollider2D> ().isTrigger = true;
+			Box (thrown, 0.8f, 0.8f, true);
 			thrown.AddComponent<Throwable> ().blood = blood;
 			Set (player, "T" + i, thrown);
 			Set (player, "Ch" + i, Sprite ("Ch" + i, o, 0, 0.8f));
@@ -196,8 +195,10 @@ public static class Game {
 		return o;
 	}
 
-	static GameObject Box (GameObject o, float width, float height) {
-		o.AddComponent<BoxCollider2D> ().size = new Vector2 (width, height);
+	static GameObject Box (GameObject o, float width, float height, bool trigger = false) {
+		var box = o.AddComponent<BoxCollider2D> ();
+		box.size = new Vector2 (width, height);
+		box.isTrigger = trigger;
 		return o;
 	}
 
