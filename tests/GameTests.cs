@@ -8,9 +8,11 @@ public class GameTests {
 	readonly GameController game;
 	readonly Priest priest;
 	readonly Medic medic;
+	readonly StringWriter errors = new StringWriter ();
 
 	public GameTests () {
 		Host.prefsPath = Path.GetTempFileName ();
+		System.Console.SetError (errors);
 		Game.Start ();
 		Game.Do ("1 Space");
 		Game.Do ("2");
@@ -97,6 +99,7 @@ public class GameTests {
 		Assert.Equal (1, Count ("Blood(Clone)"));
 		Game.Do ("1");
 		Assert.Equal (0, Count ("Blood(Clone)"));
+		Assert.DoesNotContain ("NullReferenceException", errors.ToString ());
 	}
 
 	[Fact]
@@ -125,7 +128,7 @@ public class GameTests {
 		Assert.False (zombie.Danger || zombie.GetComponent<BoxCollider2D> ().enabled);
 		Assert.Equal (0, Host.scene.Count (o => o.name.EndsWith ("Throw(Clone)")));
 		Assert.Equal (1, Count ("Blood(Clone)"));
-		Assert.True (Count ("Divine(Clone)") > 0);
+		Assert.Equal (1, Count ("Divine(Clone)"));
 		Game.Do ("20");
 		Assert.True (zombie.transform.position.y > 2.5f);
 	}
@@ -195,6 +198,7 @@ public class GameTests {
 		priest.transform.position = new Vector3 (0, -11, 0);
 		Assert.Contains ("text PriestScore: Priest score: -1", Game.Do ("1"));
 		Assert.Equal (new Vector3 (game.x6 + 2, game.y6 + 2.5f, 0), priest.transform.position);
+		Assert.DoesNotContain ("NullReferenceException", errors.ToString ());
 	}
 
 	[Fact]

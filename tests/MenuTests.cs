@@ -68,6 +68,8 @@ public class MenuTests {
 		Assert.Contains ("button JM (red)", Game.Do ("click JM"));
 		var screen = Game.Do ("1 W");
 		Assert.Contains ("button JM\ntext JM: W\n", screen);
+		Game.Do ("click SP");
+		Assert.Contains ("text SP: LeftShift\n", Game.Do ("1 LeftShift"));
 		Game.Do ("click Save");
 		Game.Start ();
 		Game.Do ("181");

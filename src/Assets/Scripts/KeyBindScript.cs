@@ -71,7 +71,7 @@ public class KeyBindScript : MonoBehaviour
 		if (currentKey != null)
 		{
 			Event e = Event.current;
-			if (e.isKey || e.shift || e.alt || e.command || e.control)
+			if ((e.isKey || e.shift || e.alt || e.command || e.control) && e.keyCode != KeyCode.None)
 			{
 				keyCodes[currentKey.name] = e.keyCode;
 				currentKey.transform.GetChild(0).GetComponent<Text>().text = e.keyCode.ToString();

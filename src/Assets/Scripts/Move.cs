@@ -135,7 +135,7 @@ public class Move : MonoBehaviour {
 		}
 
 		//shows what organs are required for the respawn cooldown
-		if (gameObject.name == "PlayerPriest(Clone)" && obj.GetComponent<Zombieee> ().Danger == true) {
+		if (gameObject.name == "PlayerPriest(Clone)" && obj.GetComponent<Zombieee> () != null && obj.GetComponent<Zombieee> ().Danger == true) {
 			if (obj.GetComponent<Zombieee> ().organs == 1) {
 				D1.SetActive (true);
 			}
@@ -146,7 +146,7 @@ public class Move : MonoBehaviour {
 				D3.SetActive (true);
 			}
 		}
-		if (gameObject.name == "PlayerMedic(Clone)" && obj.GetComponent<Zombieee> ().Danger == true) {
+		if (gameObject.name == "PlayerMedic(Clone)" && obj.GetComponent<Zombieee> () != null && obj.GetComponent<Zombieee> ().Danger == true) {
 			if (obj.GetComponent<Zombieee> ().faith == 1) {
 				D1.SetActive (true);
 			}

@@ -32,7 +32,7 @@ public class Throwable : MonoBehaviour
     //Triggers when the particle hits a zombie and shortens its life depending on the thrown type and the zombie's organ type
     void OnTriggerEnter2D(Collider2D obj)
     {
-        if (gameObject.name == "BrainThrow(Clone)" && obj.GetComponent<Zombieee>().organs==1 || gameObject.name == "EyeThrow(Clone)" && obj.GetComponent<Zombieee>().organs == 2 || gameObject.name == "HeartThrow(Clone)" && obj.GetComponent<Zombieee>().organs == 3 || gameObject.name == "ChristThrow(Clone)" && obj.GetComponent<Zombieee>().faith == 1 || gameObject.name == "JewThrow(Clone)" && obj.GetComponent<Zombieee>().faith == 2 || gameObject.name == "MuslimThrow(Clone)" && obj.GetComponent<Zombieee>().faith == 3)
+        if (obj.GetComponent<Zombieee>() != null && (gameObject.name == "BrainThrow(Clone)" && obj.GetComponent<Zombieee>().organs==1 || gameObject.name == "EyeThrow(Clone)" && obj.GetComponent<Zombieee>().organs == 2 || gameObject.name == "HeartThrow(Clone)" && obj.GetComponent<Zombieee>().organs == 3 || gameObject.name == "ChristThrow(Clone)" && obj.GetComponent<Zombieee>().faith == 1 || gameObject.name == "JewThrow(Clone)" && obj.GetComponent<Zombieee>().faith == 2 || gameObject.name == "MuslimThrow(Clone)" && obj.GetComponent<Zombieee>().faith == 3))
         {
             delay = 97;
         }

@@ -132,7 +132,10 @@ public class Zombieee : MonoBehaviour
             if (saved)
             {
                 this.GetComponent<Rigidbody2D>().AddForce(transform.up * 100);
-                Instantiate(Divine, transform.position, Quaternion.Euler(0, 0, 0));
+                if (this.GetComponent<BoxCollider2D>().enabled)
+                {
+                    Instantiate(Divine, transform.position, Quaternion.Euler(0, 0, 0));
+                }
                 this.GetComponent<BoxCollider2D>().enabled = false;
             }
         }
