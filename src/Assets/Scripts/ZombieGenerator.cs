@@ -4,14 +4,14 @@ public class ZombieGenerator : MonoBehaviour
 {
     public GameObject Zombie;
     int timeToSpawn;
-    int timeModifierl;
+    int timeModifier;
     int turn;
     int turning;
     // Start is called before the first frame update
     void Start()
     {
         timeToSpawn = 100;
-        timeModifierl = 0;
+        timeModifier = 0;
     }
 
     // Update is called once per frame
@@ -28,11 +28,11 @@ public class ZombieGenerator : MonoBehaviour
                     turning = 0;
                 }
                 else { turning = 180; }
-                timeToSpawn = 300 - timeModifierl;
+                timeToSpawn = 300 - timeModifier;
                 Instantiate(Zombie, transform.position, Quaternion.Euler(0, turning, 0));
-                if (timeModifierl < 100)
+                if (timeModifier < 100)
                 {
-                    timeModifierl = timeModifierl + 2;
+                    timeModifier = timeModifier + 2;
                 }
             }
         }
